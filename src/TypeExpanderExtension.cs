@@ -93,7 +93,7 @@ return o.GetProperty(restProp);
 public static object CastOrConvert(this object obj, Type toType) {
 // A null input is returned as null for any target type, including value types.
 if (obj == null) return obj;
-if (obj.GetType() == toType) return obj;
+if (toType.IsInstanceOfType(obj)) return obj;
 if (toType == typeof(Visibility) && obj is bool)
 return (bool)obj ? Visibility.Visible : Visibility.Collapsed;
 if (toType.IsEnum) {

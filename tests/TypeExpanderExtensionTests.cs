@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows;
 using System.Windows.Media;
@@ -45,6 +46,8 @@ public void CastOrConvertCoversEachTarget() {
 Person worker = Worker();
 Assert.Null(((object)null).CastOrConvert(typeof(int)));
 Assert.Same(worker, worker.CastOrConvert(typeof(Person)));
+List<int> list = new List<int> { 1 };
+Assert.Same(list, list.CastOrConvert(typeof(IList<int>)));
 Assert.Equal(Visibility.Visible, true.CastOrConvert(typeof(Visibility)));
 Assert.Equal(Visibility.Collapsed, false.CastOrConvert(typeof(Visibility)));
 Assert.Equal(DayOfWeek.Friday, "Friday".CastOrConvert(typeof(DayOfWeek)));
