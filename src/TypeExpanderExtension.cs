@@ -61,8 +61,7 @@ o.SetProperty(restProp, value);
 private static object GetSimpleProperty(this object obj, string property) {
 PropertyInfo propInfo = obj.GetType().GetProperty(property);
 if (propInfo != null) {
-object val = propInfo.GetValue(obj, null);
-return val;
+return propInfo.GetValue(obj, null);
 }
 else {
 throw new NotImplementedException(string.Format("Свойство {0} не найдено", property));
